@@ -176,9 +176,8 @@ namespace VXMLFrameWork.Web.Controllers
 
         public I CreateInstance<I>(string className) where I : class
         {
-            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            path += @"\VXMLApp.Date.dll";
-            path = path.Substring(6);
+            string path = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+            path = Path.Combine(path, "VXMLApp.Data.dll");
             Assembly assembly = Assembly.LoadFrom(path);
             Type type = assembly.GetType(className);
             return Activator.CreateInstance(type) as I;

@@ -1,0 +1,7 @@
+namespace VXMLCoreLibrary.Compoments
+{
+    public abstract class BusinessComponent
+    {
+        public abstract void ExecuteBusinessLogic();
+    }
+}

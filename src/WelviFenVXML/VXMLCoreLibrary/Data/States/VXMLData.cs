@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace VXMLCoreLibrary.Data.States
+{
+    public class VXMLData
+    {
+        public static readonly VXMLData Instance = new VXMLData();
+
+        private readonly Dictionary<string, string> data = new Dictionary<string, string>();
+
+        public void setComponentData(string component, string key, string value)
+        {
+            data[component + "." + key] = value;
+        }
+
+        public string getComponentData(string component, string key)
+        {
+            string value;
+            data.TryGetValue(component + "." + key, out value);
+            return value;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace VXMLCoreLibrary.Data.VXMLModels
+{
+    public enum LanguageType
+    {
+        English,
+        Spanish
+    }
+}

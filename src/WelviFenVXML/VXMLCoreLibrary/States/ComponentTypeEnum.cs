@@ -1,0 +1,12 @@
+namespace VXMLCoreLibrary.States
+{
+    public enum ComponentTypeEnum
+    {
+        Tree,
+        Transition,
+        BusiDialog,
+        BusiLogic,
+        LoopStart,
+        LoopEnd
+    }
+}
