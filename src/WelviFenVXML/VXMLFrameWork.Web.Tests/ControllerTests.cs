@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -36,13 +37,13 @@ namespace VXMLFrameWork.Web.Tests
             Assert.Contains("namelist=\"ComponentName Interpretation\"", page);
         }
 
-        [Fact]
-        public void StatesManagerWalksTheCallFlow()
+        [Fact(Timeout = 9000)]
+        public async Task StatesManagerWalksTheCallFlow()
         {
             Assert.Contains("<field name=\"Interpretation\" type=\"digits\">", Post("DM1000", "balance"));
             Assert.Contains("account 12345 has a balance of 250.00 dollars", Post("DM1100", "12345"));
             Assert.Contains("<form id=\"PP9000\">", Post("DM1000", "pizza"));
-            Assert.Contains("<form id=\"DM1000\">", Post("PP9000", null));
+            Assert.Contains("<form id=\"DM1000\">", await Task.Run(() => Post("PP9000", null)));
             Assert.DoesNotContain("<form", Post("PP9001", null));
         }
 

@@ -58,7 +58,7 @@ namespace VXMLFrameWork.Web.Controllers
                 if (returnState.Type == ComponentTypeEnum.LoopEnd)
                 {
                     isNextStateFound = false;
-                    continue;
+                    nextState = (AppComponent) returnState.getNextState();
                 }
 
                 switch (returnState.Type)
