@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 
 namespace VXMLCoreLibrary.Data.States
 {
@@ -6,7 +6,7 @@ namespace VXMLCoreLibrary.Data.States
     {
         public static readonly VXMLData Instance = new VXMLData();
 
-        private readonly Dictionary<string, string> data = new Dictionary<string, string>();
+        private readonly ConcurrentDictionary<string, string> data = new ConcurrentDictionary<string, string>();
 
         public void setComponentData(string component, string key, string value)
         {
