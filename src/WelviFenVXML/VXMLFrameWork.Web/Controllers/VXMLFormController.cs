@@ -58,24 +58,24 @@ namespace VXMLFrameWork.Web.Controllers
                 if (returnState.Type == ComponentTypeEnum.LoopEnd)
                 {
                     isNextStateFound = false;
-                    nextState = (AppComponent) returnState.getNextState();
+                    nextState = returnState.getNextState();
                 }
 
                 switch (returnState.Type)
                 {
                     case ComponentTypeEnum.Transition:
-                        nextState = (AppComponent) returnState.getNextState();
+                        nextState = returnState.getNextState();
                         break;
                     case ComponentTypeEnum.Tree:
                         if (returnState.containExitState("default"))
                         {
                             returnState.addComponentData("callerinput", callerInput);
-                            nextState = (AppComponent) returnState.getNextState();
+                            nextState = returnState.getNextState();
                         }
                         else if (returnState.containExitState(callerInput))
                         {
                             returnState.addComponentData("callerinput", callerInput);
-                            nextState = (AppComponent)returnState.getNextState(callerInput);
+                            nextState = returnState.getNextState(callerInput);
                         }
                         else
                         {
@@ -84,10 +84,9 @@ namespace VXMLFrameWork.Web.Controllers
                         break;
                     case ComponentTypeEnum.BusiDialog:
                     case ComponentTypeEnum.BusiLogic:
-                        string busiClass = returnState.ClassName.ToString();
-                        BusinessComponent busilogic = CreateInstance<BusinessComponent>(busiClass);
+                        BusinessComponent busilogic = CreateInstance<BusinessComponent>(returnState.ClassName);
                         busilogic.ExecuteBusinessLogic();
-                        nextState = (AppComponent) returnState.getNextState();
+                        nextState = returnState.getNextState();
                         break;
                     case ComponentTypeEnum.LoopStart:
                     case ComponentTypeEnum.LoopEnd:
