@@ -23,8 +23,8 @@ namespace VXMLFrameWork.Web.Controllers
         }
         public ActionResult Index()
         {
-            var products = db.GetAll();
-            return View(products);
+            var audios = db.GetAll();
+            return View(audios);
         }
 
         public ActionResult About()
