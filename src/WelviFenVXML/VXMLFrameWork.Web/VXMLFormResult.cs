@@ -55,8 +55,7 @@ namespace VXMLFrameWork.Web.VXMLHelper
                 var serializer = new XmlSerializer(typeof(T));
                 serializer.Serialize(writer, Data);
                 httpContext.Response.Write(writer);
-                var returnStringInput = writer.ToString();
-                log.Debug(returnStringInput);
+                log.Debug(writer.ToString());
             }
         }
     }
