@@ -57,7 +57,6 @@ namespace VXMLFrameWork.Web.Controllers
             {
                 if (returnState.Type == ComponentTypeEnum.LoopEnd)
                 {
-                    isNextStateFound = false;
                     nextState = returnState.getNextState();
                 }
 
